@@ -440,9 +440,8 @@ namespace CustomInstaller.Forms
             // into this process's own EXE.
             try
             {
-                // ProcessPath is asserted non-null. Any failure, or a null icon, keeps the current
-                // icon.
-                Icon = Icon.ExtractAssociatedIcon(Environment.ProcessPath!) ?? Icon;
+                // Any failure, or a null icon, keeps the current icon.
+                Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath) ?? Icon;
             }
             catch
             {
@@ -452,7 +451,8 @@ namespace CustomInstaller.Forms
 
         private void ApplyPanelPicture()
         {
-            int target = DeviceDpi;
+            // With AutoScaleMode.Dpi this is the screen's DPI.
+            int target = (int)CurrentAutoScaleDimensions.Width;
 
             // The DPI thresholds match 100/125/150/175% scaling. Anything above 168 uses the 200%
             // image.
@@ -470,27 +470,6 @@ namespace CustomInstaller.Forms
             {
                 panel.BackgroundImage = source;
             }
-        }
-
-        // Re-captures the Next button's designed position and picks the
-        // left-panel picture for the new DPI.
-        protected override void OnDpiChanged(DpiChangedEventArgs e)
-        {
-            base.OnDpiChanged(e);
-
-            // Off the Finish page, the button's live location is already scaled and can be read as
-            // it is. On Finish it is at Cancel's slot, so the saved position is scaled by the DPI
-            // ratio instead, e.g. 596 × 144/96 = 894.
-            if (_currentPage != 5)
-                _nextDesignedLocation = btnNext.Location; // page moved under the window's own live
-                                                          // scaling since the last load/dpi change
-            else
-                _nextDesignedLocation = new Point(
-                    (int)Math.Round(_nextDesignedLocation.X * (double)e.DeviceDpiNew / e.DeviceDpiOld),
-                    (int)Math.Round(_nextDesignedLocation.Y * (double)e.DeviceDpiNew / e.DeviceDpiOld));
-
-            ApplyPanelPicture();
-            Invalidate(); // OnPaint re-reads Px.S for the new DPI
         }
 
         // ------------------------------------------------------------------

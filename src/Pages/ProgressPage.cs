@@ -46,7 +46,7 @@ public class ProgressPage : UserControl
         get => prgProgressBar.Value;
         // The bar's Value rejects numbers outside its range, so input is clamped first. With a
         // Maximum of 100, 130 shows as 100 and -5 shows as 0.
-        set => prgProgressBar.Value = Math.Clamp(value, 0, prgProgressBar.Maximum);
+        set => prgProgressBar.Value = Math.Max(0, Math.Min(value, prgProgressBar.Maximum));
     }
 
     /// <summary>
