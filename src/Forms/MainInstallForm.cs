@@ -7,6 +7,9 @@ namespace CustomInstaller.Forms
     {
         private readonly InstallService _installer = new();
 
+        // The progress handler of the last run, removed before the next run adds its own
+        private Action<string, int>? _progressHandler;
+
         /// <summary>
         /// The index order here is the page order. UpdateNavigation and GoNext hard-code 3 for
         /// Ready, 4 for Progress and 5 for Finish, so reordering the pages needs those numbers
@@ -302,8 +305,10 @@ namespace CustomInstaller.Forms
             _installer.ProductExeName       = ProductExeName;
 
             // The service may report progress from a worker thread. BeginInvoke posts the update
-            // to the UI thread without blocking the installer on a repaint.
-            _installer.ProgressChanged += (file, percent) =>
+            // to the UI thread without blocking the installer on a repaint. Install can run again
+            // after a cancel or a failure, so the last run's handler is removed first.
+            _installer.ProgressChanged -= _progressHandler;
+            _installer.ProgressChanged += _progressHandler = (file, percent) =>
             {
                 if (InvokeRequired)
                     BeginInvoke(new Action(() => UpdateProgress(file, percent)));

@@ -106,6 +106,20 @@ public class WizardTests : IDisposable
         Ui.Click(form, "btnNext");
         Ui.WaitFor(() => message.Count > 0 && Showing(form, "pnlTasks"));
         Assert.Contains(message, text => text.StartsWith("Installation failed"));
+
+        // Install again into a usable folder: the progress page is still updated once a file.
+        Ui.Click(form, "btnBack");
+        Ui.Find<TextBox>(form, "dstDestination").Text = Path.Combine(_temp, "App");
+        Ui.Click(form, "btnNext");
+        Ui.Click(form, "btnNext");
+        Ui.WaitFor(() => Showing(form, "pnlFinish"));
+        var installer = typeof(MainInstallForm)
+            .GetField("_installer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .GetValue(form)!;
+        var progress = (Delegate)typeof(InstallService)
+            .GetField("ProgressChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .GetValue(installer)!;
+        Assert.Single(progress.GetInvocationList());
     });
 
     [Fact]
